@@ -228,21 +228,21 @@ public class FinalScore : MonoBehaviour
 
     private void ldrSubmit_1()
     {
-        Social.ReportScore(Fscore * 5, "YOUR_LEADERBOARD_ID_1", (bool success) =>
+        Social.ReportScore(Fscore * 5, GPGSIds.leaderboard_highest_scores__level_1, (bool success) =>
         {
         });
     }
 
     private void ldrSubmit_2()
     {
-        Social.ReportScore(Fscore * 5, "YOUR_LEADERBOARD_ID_2", (bool success) =>
+        Social.ReportScore(Fscore * 5, GPGSIds.leaderboard_highest_scores__level_2, (bool success) =>
         {
         });
     }
 
     private void ldrSubmit_3()
     {
-        Social.ReportScore(Fscore * 5, "YOUR_LEADERBOARD_ID_3", (bool success) =>
+        Social.ReportScore(Fscore * 5, GPGSIds.leaderboard_highest_scores__level_3, (bool success) =>
         {
         });
     }

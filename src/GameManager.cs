@@ -733,7 +733,7 @@ public class GameManager : MonoBehaviour
 	public void playDestroySound()
 	{
 		// Reads the volume on each hit, so a changed setting applies at once.
-		snd.volume = PlayerPrefs.GetFloat("SFXVol");
+		snd.volume = PlayerPrefs.GetFloat("SFXVol", 1.0f);
 
 
 		// A hit during playback does not restart the clip.

@@ -156,6 +156,8 @@ public class SettingsConroller : MonoBehaviour
         {
             pos=pos+1;
         }
+        if(pos==2) StartCoroutine(BackgroundKickIn2());
+        else if(pos==3) StartCoroutine(BackgroundKickIn3());
     }
 
     public void backwardbutton()
@@ -164,6 +166,8 @@ public class SettingsConroller : MonoBehaviour
         {
             pos=pos-1;
         }
+        if(pos==2) StartCoroutine(BackgroundKickIn2());
+        else if(pos==3) StartCoroutine(BackgroundKickIn3());
     }
 
     public void vibrate()
