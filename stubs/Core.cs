@@ -12,10 +12,10 @@ namespace UnityEngine
     {
         public string name;
 
-        /// <summary>Destroys a GameObject (or a component's GameObject) at the end of the frame.</summary>
+        /// <summary>Destroys a GameObject, with its children, at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
-            Host.destroyed.Add(obj is Component c ? c.gameObject : (GameObject)obj);
+            Host.destroyed.Add((GameObject)obj);
         }
 
         /// <summary>Clones a template, its children and their components into the scene, active.</summary>
@@ -179,11 +179,7 @@ namespace UnityEngine
         internal int frame;
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal float seconds;
 
