@@ -166,8 +166,7 @@ namespace UnityEngine
         /// <summary>Calls the named method after delay and then every rate seconds of scaled time.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Host.invokes.Add(new Host.Repeat { owner = this, method = m, next = Host.now + time, rate = repeatRate });
+            Host.invokes.Add(new Host.Repeat { owner = this, method = methodName, next = Host.now + time, rate = repeatRate });
         }
     }
 

@@ -30,7 +30,7 @@ namespace UnityEngine
         internal class Repeat
         {
             public MonoBehaviour owner;
-            public MethodInfo method;
+            public string method;
             public double next;
             public float rate;
         }
@@ -155,7 +155,7 @@ namespace UnityEngine
                 while (r.owner.gameObject.activeInHierarchy && r.next <= now + 1e-6)
                 {
                     r.next += r.rate;
-                    Call(r.owner, r.method.Name);
+                    Call(r.owner, r.method);
                 }
             foreach (var g in destroyed.ToList()) Remove(g);
             destroyed.Clear();
