@@ -97,7 +97,7 @@ public class SettingsConroller : MonoBehaviour
             sfxSlider.value=PlayerPrefs.GetFloat("SFXVol");
         }
 
-        pos=PlayerPrefs.GetInt("Input");
+        pos=PlayerPrefs.GetInt("Input", 3);
         
          // Listeners are added after the sliders are set from prefs, so loading those values does
          // not write them back.
@@ -126,8 +126,8 @@ public class SettingsConroller : MonoBehaviour
             
         }
 
-        // Writes "Input" every frame from pos. Any pos other than 1 or 2, including an unset 0, is
-        // shown and saved as mode 3.
+        // Writes "Input" every frame from pos, which starts at mode 3 while "Input" is unset. Any pos
+        // other than 1 or 2 is shown and saved as mode 3.
         if(pos==1)
         {
             tuxt.text="Swipe";

@@ -124,9 +124,9 @@ namespace UnityEngine
             return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
         }
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return Data.ints.TryGetValue(key, out var v) ? v : 0;
+            return Data.ints.TryGetValue(key, out var v) ? v : defaultValue;
         }
 
         public static float GetFloat(string key, float defaultValue = 0f)

@@ -94,17 +94,17 @@ public class RuleTests : Play
     [Fact]
     public void ModeArrowsStepWithinTheThreeModesAndVibrationToggles()
     {
-        PlayerPrefs.SetInt("Input", 2);
         PlayerPrefs.SetInt("Vib", 1);
         Open("Settings");
         Assert.Equal("Vibrations Enabled", Text("VibText"));
+        Assert.Equal("On-Screen Buttons", Text("Mode"));
         Do("press ButtonLeft");
-        Assert.Equal("Swipe", Text("Mode"));
-        Assert.False(Shown("ButtonLeft") || Shown("BlackImg"));
-        Do("press ButtonRight");
         Assert.Equal("Lane Touch", Text("Mode"));
         Assert.True(Shown("FButtonCont2") && !Shown("FButtonCont3"));
-        Do("wait 2.6", "press ButtonRight");
+        Do("wait 2.6", "press ButtonLeft");
+        Assert.Equal("Swipe", Text("Mode"));
+        Assert.False(Shown("ButtonLeft") || Shown("BlackImg"));
+        Do("press ButtonRight", "wait 2.6", "press ButtonRight");
         Assert.False(Shown("ButtonRight"));
         Assert.Equal(3, PlayerPrefs.GetInt("Input"));
         Do("press Vibrate");
