@@ -110,18 +110,9 @@ public class AdvertControl : MonoBehaviour {
         {
             ShowAd();
             contiButton.SetActive(false);
-            // The offer is cleared before reloading, so the continued run cannot offer a second
-            // ad.
+            // The offer is cleared here, so the continued run cannot offer a second ad; the continue
+            // itself is granted in HandleShowResult once the ad has played to the end.
             PlayerPrefs.SetInt("vert", 0);
-            // LoadScene finishes at the end of the frame, so the lines below still run in this
-            // scene.
-            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
-
-            // timeScale is global and survives the reload, so a paused game must be resumed here.
-            Time.timeScale = 1;
-            // This stores half the score, e.g. 7/2 = 3, for the reloaded scene to read from
-            // "adder".
-            AddAfterADScore();
         }
         else
         {
@@ -149,13 +140,23 @@ public class AdvertControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each outcome is only logged here.
+    /// Only an ad played to the end continues the run; a skipped or failed one leaves the game-over
+    /// screen as it is.
     /// </summary>
     void HandleShowResult(ShowResult result) 
     { // function for handling the Result of Ads
 		switch (result) {
 		case ShowResult.Finished:
 			Debug.Log ("Video completed. User rewarded "); 
+            // LoadScene finishes at the end of the frame, so the lines below still run in this
+            // scene.
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
+
+            // timeScale is global and survives the reload, so a paused game must be resumed here.
+            Time.timeScale = 1;
+            // This stores half the score, e.g. 7/2 = 3, for the reloaded scene to read from
+            // "adder".
+            AddAfterADScore();
 			break;
 		case ShowResult.Skipped:
 			Debug.LogWarning ("Video was skipped.");

@@ -1,6 +1,7 @@
 // Stand-in for the sign-in, achievements and leaderboards service (Social, Google Play Games) and for
-// Unity Ads, not the services themselves: each call prints one line; sign-in always succeeds, and an
-// ad is ready once initialised unless Advertisement.noAdLoaded says none is loaded.
+// Unity Ads, not the services themselves: each call prints one line; sign-in always succeeds, an ad
+// is ready once initialised unless Advertisement.noAdLoaded says none is loaded, and it ends as
+// Advertisement.showResult says.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -68,6 +69,9 @@ namespace UnityEngine.Advertisements
         /// <summary>The one switch: true means no ad is loaded, so IsReady answers false.</summary>
         public static bool noAdLoaded;
 
+        /// <summary>How a shown ad ends: played to the end unless a test says otherwise.</summary>
+        public static ShowResult showResult = ShowResult.Finished;
+
         public static void Initialize(string gameId, bool testMode)
         {
             initialized = true;
@@ -79,11 +83,11 @@ namespace UnityEngine.Advertisements
             return initialized && !noAdLoaded;
         }
 
-        /// <summary>Shows the ad, which always plays to the end.</summary>
+        /// <summary>Shows the ad, which ends as showResult says.</summary>
         public static void Show(string placementId, ShowOptions options)
         {
             Console.WriteLine("Ads: showing " + placementId);
-            options.resultCallback(ShowResult.Finished);
+            options.resultCallback(showResult);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
@@ -211,6 +212,11 @@ public class JobTests : Play
         Do("press Restart", "wait 0.1");
         Assert.True(Shown("Score"));
         Assert.Equal(1, PlayerPrefs.GetInt("vert"));
+        Crash();
+        Do("wait 0.1");
+        Advertisement.showResult = ShowResult.Skipped;
+        Do("press Continue", "wait 0.1");
+        Assert.True(Shown("GameOverMenu") && !Shown("Continue"));
     }
 
     [Fact]

@@ -28,6 +28,7 @@ public abstract class Play : IDisposable
         Time.timeScale = 1f;
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Advertisement.noAdLoaded = false;
+        Advertisement.showResult = ShowResult.Finished;
         PlayGamesPlatform.Instance.SignOut();
         Console.SetOut(log);
         Scenes.Register();
