@@ -66,7 +66,7 @@ namespace UnityEngine.Advertisements
     {
         static bool initialized;
 
-        /// <summary>The one switch: true means no ad is loaded, so IsReady answers false.</summary>
+        /// <summary>True means no ad is loaded, so IsReady answers false.</summary>
         public static bool noAdLoaded;
 
         /// <summary>How a shown ad ends: played to the end unless a test says otherwise.</summary>
