@@ -392,9 +392,6 @@ public class GameManager : MonoBehaviour
 	{
 		if (lev == 1)
 		{	
-			this.throttle = this.throttle;
-			this.x = this.x;
-			
 			while(true)
 			{
 				// Pushed before the wait, so movers pick up the new throttle on the following
@@ -425,9 +422,6 @@ public class GameManager : MonoBehaviour
 		
 		if (lev == 2)
 		{	
-			this.throttle = this.throttle;
-			this.x = this.x;
-			
 			while(true)
 			{
 				Mover.Emover = throttle;
@@ -464,9 +458,6 @@ public class GameManager : MonoBehaviour
 		
 		if (lev == 3)
 		{	
-			this.throttle = this.throttle;
-			this.x = this.x;
-			
 			while(true)
 			{
 				Mover.Emover = throttle;
