@@ -12,10 +12,6 @@ public class GameManager : MonoBehaviour
 
 	private double x = 1;
 
-	private double calc;
-
-	private double Ecalc;
-
 	private float rand;
 	
 	private float che;
@@ -519,14 +515,12 @@ public class GameManager : MonoBehaviour
 				boundry = boundryTemp3;
 				// The gap shrinks as x grows. At x = 1 the next boundary comes after 0.55 s, at x
 				// = 2 after 0.275 s.
-				calc = 0.55/x;
-				Wait = (float)calc;
+				Wait = (float)(0.55/x);
 			}
 			else
 			{
 				boundry = boundryTemp4;
-				calc = 0.65/x;
-				Wait = (float)calc;
+				Wait = (float)(0.65/x);
 			}
 
 			Vector3 spawnPosition = new Vector3 (0, 11, 0);
@@ -576,9 +570,7 @@ public class GameManager : MonoBehaviour
 				Instantiate(enemy, EspawnPosition, EspawnRotation);
 
 				// The enemy interval falls with speed: 3 s at x = 1, 1.5 s at x = 2.
-				Ecalc = (3/x);
-
-				EWait = (float)Ecalc;
+				EWait = (float)(3/x);
 				yield return new WaitForSeconds(EWait);
 			}
 		}
@@ -642,9 +634,7 @@ public class GameManager : MonoBehaviour
 					Instantiate(enemy, EspawnPosition, EspawnRotation);
 				}
 
-				Ecalc = (3/x);
-
-				EWait = (float)Ecalc;
+				EWait = (float)(3/x);
 				
 				che = rand3;
 
@@ -711,9 +701,7 @@ public class GameManager : MonoBehaviour
 				Instantiate(enemy, EspawnPosition, EspawnRotation);
 			}
 
-			Ecalc = (3/x);
-
-			EWait = (float)Ecalc;
+			EWait = (float)(3/x);
 			
 			che = rand3;
 
