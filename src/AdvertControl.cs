@@ -46,7 +46,7 @@ public class AdvertControl : MonoBehaviour {
         if (PlayerPrefs.GetInt("vert") == 1)
         {
             // Integer arithmetic multiplies before dividing, so a score of 7 shows 7*5/2 = 17.
-            text.text = "Continue With " + "" + (finalScoreToBeDisplayed * 5/2);
+            text.text = "Continue With " + (finalScoreToBeDisplayed * 5/2);
 
         }
         else

@@ -47,15 +47,15 @@ public class HighScoreManager : MonoBehaviour
 	void Update ()
 	{
 		// Levels with no save file show 0, the default int value.
-		s11.text = string.Empty + h11;			
-		s12.text = string.Empty + h12;			
-		s13.text = string.Empty + h13;			
-		s21.text = string.Empty + h21;			
-		s22.text = string.Empty + h22;			
-		s23.text = string.Empty + h23;			
-		s31.text = string.Empty + h31;			
-		s32.text = string.Empty + h32;			
-		s33.text = string.Empty + h33;
+		s11.text = h11.ToString();			
+		s12.text = h12.ToString();			
+		s13.text = h13.ToString();			
+		s21.text = h21.ToString();			
+		s22.text = h22.ToString();			
+		s23.text = h23.ToString();			
+		s31.text = h31.ToString();			
+		s32.text = h32.ToString();			
+		s33.text = h33.ToString();
 		// Escape and BackButtonFunc both start the same fade and scene change. Each press starts
 		// another coroutine.
 		if (Input.GetKeyDown (KeyCode.Escape)) {

@@ -124,7 +124,7 @@ public class HowToPlayManagerSc : MonoBehaviour {
 		for(i = 0; i < 25; i++)
 		{
 			percentage = percentage + 1;
-			per.text = string.Empty + percentage + "%";
+			per.text = percentage + "%";
 			yield return new WaitForSeconds(0.01f);
 		}
 		veri2 = veri2 + 1;
@@ -133,8 +133,8 @@ public class HowToPlayManagerSc : MonoBehaviour {
 	{	
 		for(i = 0; i < 25; i++)
 		{
-			percentage = percentage + -1;
-			per.text = string.Empty + percentage + "%";
+			percentage = percentage - 1;
+			per.text = percentage + "%";
 			yield return new WaitForSeconds(0.01f);
 		}
 		veri2 = veri2 - 1;

@@ -15,7 +15,7 @@ public class ScoreManager : MonoBehaviour {
 
     void Update () {
         // The displayed score is five times the raw value. One obstacle passed (+2) shows as +10.
-        text.text = string.Empty + (score*5);
+        text.text = (score*5).ToString();
         // Other screens receive the raw value, not the ×5 figure.
         FinalScore.Fscore=score;
         HighScore.Cscore = score;

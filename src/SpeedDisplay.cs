@@ -17,6 +17,6 @@ public class SpeedDisplay : MonoBehaviour
     void Update ()
 	{
         // "F2" rounds to two decimals: 12.345 → "12.35", using the current culture's separator.
-        text.text = string.Empty + speed.ToString("F2");
+        text.text = speed.ToString("F2");
     }
 }
