@@ -18,15 +18,9 @@ public class PositionLightning : MonoBehaviour
 
     void Start()
     {
-        Vector3 vctr;
-        vctr = new Vector3();
-
-        Vector3 Pos;
-        Pos = new Vector3();
-
-        vctr=highScoreText.transform.position;
+        Vector3 vctr=highScoreText.transform.position;
         // ScreenToWorldPoint uses the text position's z as the distance from the camera.
-        Pos=c.ScreenToWorldPoint(vctr);
+        Vector3 Pos=c.ScreenToWorldPoint(vctr);
 
         // Keeps the lights' own x and z and sets y to 4.5 units below the text.
         Pos=new Vector3(bluelights.transform.position.x, Pos.y - 4.5f , bluelights.transform.position.z);
