@@ -165,63 +165,63 @@ public class FinalScore : MonoBehaviour
     private void achBeginner1()
     {
         // Progress 100.0 unlocks the achievement outright; the result is ignored.
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_BEGINNER_1", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_beginner_1, 100.0, (bool success) =>
         {
         });
     }
 
     private void achBeginner2()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_BEGINNER_2", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_beginner_2, 100.0, (bool success) =>
         {
         });
     }
 
     private void achBeginner3()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_BEGINNER_3", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_beginner_3, 100.0, (bool success) =>
         {
         });
     }
 
     private void achProficient1()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_PROFICIENT_1", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_proficient_1, 100.0, (bool success) =>
         {
         });
     }
 
     private void achProficient2()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_PROFICIENT_2", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_proficient_2, 100.0, (bool success) =>
         {
         });
     }
 
     private void achProficient3()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_PROFICIENT_3", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_proficient_3, 100.0, (bool success) =>
         {
         });
     }
 
     private void achExpert1()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_EXPERT_1", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_expert_1, 100.0, (bool success) =>
         {
         });
     }
 
     private void achExpert2()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_EXPERT_2", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_expert_2, 100.0, (bool success) =>
         {
         });
     }
 
     private void achExpert3()
     {
-        Social.ReportProgress("YOUR_ACHIEVEMENT_ID_EXPERT_3", 100.0, (bool success) =>
+        Social.ReportProgress(GPGSIds.achievement_expert_3, 100.0, (bool success) =>
         {
         });
     }
