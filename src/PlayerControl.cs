@@ -17,7 +17,6 @@ public class PlayerControl : MonoBehaviour
     float posx;
     public int input;
     public GameObject ControlHolder2, ControlHolder3;
-    private float soundVol;
 
     public static bool isitpaused;
     public GameManager gm;
@@ -27,7 +26,6 @@ public class PlayerControl : MonoBehaviour
     Vector2 fstPressPos;
     Vector2 sndPressPos;
     Vector3 crtSwipe;
-    int i;
 
     void Start()
     {

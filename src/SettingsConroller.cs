@@ -13,7 +13,6 @@ public class SettingsConroller : MonoBehaviour
     public Fading fade;
     float fadeTime;
     int pos;
-    int veri2;
 
     public GameObject  ButtonLeft, ButtonRight;
     
@@ -41,7 +40,6 @@ public class SettingsConroller : MonoBehaviour
 
     int i;
     int j;
-    int k;
     float val;
 
 	void Start()
