@@ -8,7 +8,7 @@ public class EnemyMover : MonoBehaviour
     public Rigidbody rb;
 
     //increasing enemy  speed
-    public static float EenemyMover;
+    public static float throttle;
     //until the difficulty increases
     float Espeed = 4f;
 
@@ -23,8 +23,8 @@ public class EnemyMover : MonoBehaviour
     {
         Vector3 enemyMovement = new Vector3(0, -1, 0);
         // Velocity is overwritten every physics step: straight down at 4 plus the shared bonus, so
-        // EenemyMover 2 gives 6 units per second.
-        rb.velocity = enemyMovement * (Espeed + EenemyMover);
+        // a throttle of 2 gives 6 units per second.
+        rb.velocity = enemyMovement * (Espeed + throttle);
     }
     //destroy the object which gets in touch with destroyer gameobject
     private void OnTriggerEnter(Collider other)

@@ -392,8 +392,8 @@ public class GameManager : MonoBehaviour
 			{
 				// Pushed before the wait, so movers pick up the new throttle on the following
 				// tick.
-				Mover.Emover = throttle;
-				EnemyMover.EenemyMover = throttle;
+				Mover.throttle = throttle;
+				EnemyMover.throttle = throttle;
 				
 				if(x <= 2)
 				{
@@ -420,8 +420,8 @@ public class GameManager : MonoBehaviour
 		{	
 			while(true)
 			{
-				Mover.Emover = throttle;
-				EnemyMover.EenemyMover = throttle;
+				Mover.throttle = throttle;
+				EnemyMover.throttle = throttle;
 				
 				if(x <= 3)
 				{
@@ -456,8 +456,8 @@ public class GameManager : MonoBehaviour
 		{	
 			while(true)
 			{
-				Mover.Emover = throttle;
-				EnemyMover.EenemyMover = throttle;
+				Mover.throttle = throttle;
+				EnemyMover.throttle = throttle;
 				
 				if(x <= 5)
 				{

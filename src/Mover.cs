@@ -6,7 +6,7 @@ public class Mover : MonoBehaviour
     public Rigidbody rb;
 
     //increasing road speed, set beside EnemyMover's
-    public static float Emover;
+    public static float throttle;
     //the same base speed as the enemies, so road and enemies move together
     float speed = 4f;
 
@@ -14,6 +14,6 @@ public class Mover : MonoBehaviour
     void FixedUpdate()
     {
         Vector3 movement = new Vector3(0, -1, 0);
-        rb.velocity = movement * (speed + Emover);
+        rb.velocity = movement * (speed + throttle);
     }
 }
