@@ -19,7 +19,7 @@ public class FinalScore : MonoBehaviour
     //to get the text object
     Text text;
     //get the value of level chosen
-    int check;
+    int level;
 
 
     private void Awake()
@@ -30,7 +30,7 @@ public class FinalScore : MonoBehaviour
     private void Start()
     {
         //get the value of the level
-        check = PlayerPrefs.GetInt("Level");
+        level = PlayerPrefs.GetInt("Level");
         //set t to true till animation proceeds
         t = true;
         // Runs once per scene load, so each finished game is reported once, with Fscore as it
@@ -104,7 +104,7 @@ public class FinalScore : MonoBehaviour
     private void checksForAch()
     {
         //beginner
-        if(check == 1)
+        if(level == 1)
         {
             // Thresholds are checked separately, not as else-if, so a high score reports every
             // lower tier too.
@@ -125,7 +125,7 @@ public class FinalScore : MonoBehaviour
             ldrSubmit_1();
         }
         //proficient
-        else if(check == 2)
+        else if(level == 2)
         {
             if(Fscore * 5 >= 200)
             {

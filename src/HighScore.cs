@@ -15,7 +15,7 @@ public class HighScore : MonoBehaviour
 	public int HS3;
 	public int temp;
 	public int temp2;
-	private int check;
+	private int level;
 	private int check3;
 	public static bool NewHighScoreCh;
 
@@ -32,10 +32,10 @@ public class HighScore : MonoBehaviour
 	{
 		// Any Level value other than 1 or 2, including a missing key that reads as 0, is treated
 		// as level 3.
-		check = PlayerPrefs.GetInt ("Level");
-		if (check == 1) {
+		level = PlayerPrefs.GetInt ("Level");
+		if (level == 1) {
 			LoadLv1 ();
-		} else if (check == 2) {
+		} else if (level == 2) {
 			LoadLv2 ();
 		} else {
 			LoadLv3 ();
@@ -51,9 +51,9 @@ public class HighScore : MonoBehaviour
 		}
 		// The table is reloaded from file every frame, so HS1 to HS3 always match the saved file
 		// for this level after Sorter has written it.
-		if (check == 1) {
+		if (level == 1) {
 			LoadLv1 ();
-		} else if (check == 2) {
+		} else if (level == 2) {
 			LoadLv2 ();
 		} else {
 			LoadLv3 ();
@@ -91,9 +91,9 @@ public class HighScore : MonoBehaviour
 			Highscore3 = HS3;
 			nameAdder (3);
 		}
-		if (check == 1) {
+		if (level == 1) {
 			SaveLv1 ();
-		} else if (check == 2) {
+		} else if (level == 2) {
 			SaveLv2 ();
 		} else {
 			SaveLv3 ();

@@ -10,7 +10,7 @@ public class InputFieldManager : MonoBehaviour
 
 	public InputField playerName;
 	protected string prevPlayerName;
-    private int check;
+    private int level;
     private string temp1;
     private string temp2;
     private int ulticheck;
@@ -32,7 +32,7 @@ public class InputFieldManager : MonoBehaviour
         ulticheck = 0;
         // Read once. Levels 1 and 2 use their own keys, and any other value, including 0 when
         // unset, falls to the level-3 keys.
-        check = PlayerPrefs.GetInt("Level");
+        level = PlayerPrefs.GetInt("Level");
         if(PlayerPrefs.HasKey("playName"))
         {
         prevPlayerName = PlayerPrefs.GetString ("playName");
@@ -54,7 +54,7 @@ public class InputFieldManager : MonoBehaviour
 
         // ulticheck stays 0 until NameSave runs, so until then only playName is updated and no
         // slot changes.
-        if(check == 1)
+        if(level == 1)
         {
             if(ulticheck == 1)
                 PlayerPrefs.SetString("HS_11",prevPlayerName);
@@ -63,7 +63,7 @@ public class InputFieldManager : MonoBehaviour
             else if(ulticheck == 3)
                 PlayerPrefs.SetString("HS_13",prevPlayerName);
         }
-        else if(check == 2)
+        else if(level == 2)
         {
             if(ulticheck == 1)
                 PlayerPrefs.SetString("HS_21",prevPlayerName);
@@ -92,7 +92,7 @@ public class InputFieldManager : MonoBehaviour
     public void NameSave()
     {
         Debug.Log("Name Save Called");
-        if(check == 1)
+        if(level == 1)
         {
             if(PlayerPrefs.GetInt("whereNameSave") == 1)
             {
@@ -138,7 +138,7 @@ public class InputFieldManager : MonoBehaviour
                 PlayerPrefs.SetString("HS_13",prevPlayerName);
             }
         }
-        else if(check == 2)
+        else if(level == 2)
         {
             if(PlayerPrefs.GetInt("whereNameSave") == 1)
             {
