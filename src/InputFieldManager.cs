@@ -13,7 +13,7 @@ public class InputFieldManager : MonoBehaviour
     private int level;
     private string temp1;
     private string temp2;
-    private int ulticheck;
+    private int rank;
 
 	void LockInput (InputField input)
 	{
@@ -29,7 +29,7 @@ public class InputFieldManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-        ulticheck = 0;
+        rank = 0;
         // Read once. Levels 1 and 2 use their own keys, and any other value, including 0 when
         // unset, falls to the level-3 keys.
         level = PlayerPrefs.GetInt("Level");
@@ -52,33 +52,33 @@ public class InputFieldManager : MonoBehaviour
         PlayerPrefs.SetString ("playName",prevPlayerName);
         Debug.Log ("Text saved");
 
-        // ulticheck stays 0 until NameSave runs, so until then only playName is updated and no
+        // rank stays 0 until NameSave runs, so until then only playName is updated and no
         // slot changes.
         if(level == 1)
         {
-            if(ulticheck == 1)
+            if(rank == 1)
                 PlayerPrefs.SetString("HS_11",prevPlayerName);
-            else if(ulticheck == 2)
+            else if(rank == 2)
                 PlayerPrefs.SetString("HS_12",prevPlayerName);
-            else if(ulticheck == 3)
+            else if(rank == 3)
                 PlayerPrefs.SetString("HS_13",prevPlayerName);
         }
         else if(level == 2)
         {
-            if(ulticheck == 1)
+            if(rank == 1)
                 PlayerPrefs.SetString("HS_21",prevPlayerName);
-            else if(ulticheck == 2)
+            else if(rank == 2)
                 PlayerPrefs.SetString("HS_22",prevPlayerName);
-            else if(ulticheck == 3)
+            else if(rank == 3)
                 PlayerPrefs.SetString("HS_23",prevPlayerName);
         }
         else
         {
-            if(ulticheck == 1)
+            if(rank == 1)
                 PlayerPrefs.SetString("HS_31",prevPlayerName);
-            else if(ulticheck == 2)
+            else if(rank == 2)
                 PlayerPrefs.SetString("HS_32",prevPlayerName);
-            else if(ulticheck == 3)
+            else if(rank == 3)
                 PlayerPrefs.SetString("HS_33",prevPlayerName);
         }
 
@@ -87,7 +87,7 @@ public class InputFieldManager : MonoBehaviour
 	
     /// <summary>
     /// Picks the rank from whereNameSave, where anything other than 1 or 2 means rank 3. It sets
-    /// ulticheck so later saves go to that slot, and shifts lower entries down.
+    /// rank so later saves go to that slot, and shifts lower entries down.
     /// </summary>
     public void NameSave()
     {
@@ -96,14 +96,14 @@ public class InputFieldManager : MonoBehaviour
         {
             if(PlayerPrefs.GetInt("whereNameSave") == 1)
             {
-                ulticheck = 1;
+                rank = 1;
                 // Rank 1 with slots A, B, C becomes the stored name, A, B, and C is dropped. If
                 // slot 2 is empty, slot 3 is left as it is.
                 if(PlayerPrefs.HasKey("HS_11"))
                 {
                     temp1 = PlayerPrefs.GetString("HS_11");
                     // prevPlayerName is the last saved name. A name edited afterwards replaces it
-                    // through SaveName, since ulticheck now points at this slot.
+                    // through SaveName, since rank now points at this slot.
                     PlayerPrefs.SetString("HS_11",prevPlayerName);
 					if(PlayerPrefs.HasKey("HS_12"))
 					{
@@ -120,7 +120,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else if(PlayerPrefs.GetInt("whereNameSave") == 2)
             {
-                ulticheck = 2;
+                rank = 2;
                 // Rank 2 pushes the old second entry to third, and the old third is lost.
                 if(PlayerPrefs.HasKey("HS_12"))
                 {
@@ -133,7 +133,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else
             {
-            	ulticheck = 3;
+            	rank = 3;
                 // Rank 3 simply overwrites the last slot.
                 PlayerPrefs.SetString("HS_13",prevPlayerName);
             }
@@ -142,7 +142,7 @@ public class InputFieldManager : MonoBehaviour
         {
             if(PlayerPrefs.GetInt("whereNameSave") == 1)
             {
-                ulticheck = 1;
+                rank = 1;
                 if(PlayerPrefs.HasKey("HS_21"))
                 {
                     temp1 = PlayerPrefs.GetString("HS_21");
@@ -162,7 +162,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else if(PlayerPrefs.GetInt("whereNameSave") == 2)
             {
-                ulticheck = 2;
+                rank = 2;
                 if(PlayerPrefs.HasKey("HS_22"))
                 {
                     temp2 = PlayerPrefs.GetString("HS_22");
@@ -174,7 +174,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else
             {
-                ulticheck = 3;
+                rank = 3;
             	PlayerPrefs.SetString("HS_23",prevPlayerName);
             }
         }
@@ -182,7 +182,7 @@ public class InputFieldManager : MonoBehaviour
         {
             if(PlayerPrefs.GetInt("whereNameSave") == 1)
             {
-                ulticheck = 1;
+                rank = 1;
                 if(PlayerPrefs.HasKey("HS_31"))
                 {
                     temp1 = PlayerPrefs.GetString("HS_31");
@@ -202,7 +202,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else if(PlayerPrefs.GetInt("whereNameSave") == 2)
             {
-                ulticheck = 2;
+                rank = 2;
                 if(PlayerPrefs.HasKey("HS_32"))
                 {
                     temp2 = PlayerPrefs.GetString("HS_32");
@@ -214,7 +214,7 @@ public class InputFieldManager : MonoBehaviour
             }
             else
             {
-                ulticheck = 3;
+                rank = 3;
             	PlayerPrefs.SetString("HS_33",prevPlayerName);
             }
         }
