@@ -93,12 +93,12 @@ public class PlayerControl : MonoBehaviour
             gm.hideScore();
             gm.playDestroySound();
             // The vehicle is hidden 0.2 s after the hit rather than in the same frame.
-            StartCoroutine(xtra());
+            StartCoroutine(hideVehicle());
             AC.CheckIfAdIsReadyOrNot();
 		}
     }
 
-    IEnumerator xtra()
+    IEnumerator hideVehicle()
 	{
 		yield return new WaitForSeconds(0.2f);
 		playervehical.SetActive(false);
