@@ -16,7 +16,7 @@ public class HighScore : MonoBehaviour
 	public int temp;
 	public int temp2;
 	private int level;
-	private int check3;
+	private int sorted;
 	public static bool NewHighScoreCh;
 
 	public InputFieldManager IFMSc;
@@ -24,7 +24,7 @@ public class HighScore : MonoBehaviour
 	void Awake ()
 	{
 		text = GetComponent <Text> (); 
-		check3 = 0;
+		sorted = 0;
 		NewHighScoreCh = false;
 	}
 
@@ -45,8 +45,8 @@ public class HighScore : MonoBehaviour
 	void Update ()
 	{
 		// Scores are stored as the raw score times five, so Cscore 20 enters the table as 100. The
-		// check3 flag lets Sorter run at most once per scene load.
-		if (Highscore3 < Cscore * 5 && check3 == 0) {
+		// sorted flag lets Sorter run at most once per scene load.
+		if (Highscore3 < Cscore * 5 && sorted == 0) {
 			Sorter ();
 		}
 		// The table is reloaded from file every frame, so HS1 to HS3 always match the saved file
@@ -98,7 +98,7 @@ public class HighScore : MonoBehaviour
 		} else {
 			SaveLv3 ();
 		}
-		check3 = 1;
+		sorted = 1;
 	}
 
 	/// <summary>
